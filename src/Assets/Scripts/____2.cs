@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Fan_Yei_An_Niu2 : MonoBehaviour 
+{
+	public int int_翻页值;
+	public GameObject game_目标物体;
+	
+	public void Jf_激发()
+	{
+		ZJM_Guan_Li_Qi.this_主界面管理器.audio_按钮声音.Play();
+		if(Quan_Ju.bool_关卡开启_sz[int_翻页值])
+		game_目标物体.SendMessage("Fy_翻页",int_翻页值);
+	}
+}

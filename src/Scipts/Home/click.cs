@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections;
+
+public class click : MonoBehaviour {
+	public 			 ENUM_主界面进程 	enum_切换进程;
+	private			 Vector3		 	vec;
+	private 		 float				scaleTime;
+	private 		 bool 				isClick = false;
+	// Use this for initialization
+	void Start () {
+		vec = transform.localScale;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(isClick){
+			if(scaleTime < 0.3f)
+			{
+				scaleTime += Time.deltaTime;
+			}
+			else
+			{
+				scaleTime = 0f;
+				isClick = false;
+				transform.localScale = vec;
+				ZJM_Guan_Li_Qi.enum_主界面进程 = enum_切换进程;
+				ZJM_Guan_Li_Qi.canClick =  true;
+			}
+			transform.localScale -= 0.25f*Time.deltaTime*transform.localScale;
+		}
+	}
+	
+	public void Jf_激发()
+	{
+		ZJM_Guan_Li_Qi.this_主界面管理器.audio_按钮声音.Play();
+		isClick = true;
+	}
+	
+	System.Collections.IEnumerator wait()
+	{
+		yield return new WaitForSeconds (0.6f);
+	    Debug.Log("enum_切换进程" + enum_切换进程);
+	}
+}
