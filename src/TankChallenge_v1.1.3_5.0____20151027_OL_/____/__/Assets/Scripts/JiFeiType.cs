@@ -7,4 +7,5 @@ public enum JiFeiType{
 	Tank4,
 	Bullet,
 	Missile,
+	UNKNOW,
 }

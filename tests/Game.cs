@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the program as a user does: its entry, a script of commands, a fresh --prefs file. Each run loads the
+// engine stand-in, the game and the player anew, so that no static state of one run reaches the next.
+public static class Game
+{
+	class Fresh : AssemblyLoadContext
+	{
+		public Fresh() : base(true) { }
+		protected override Assembly Load(AssemblyName name)
+		{
+			string path = Path.Combine(AppContext.BaseDirectory, name.Name + ".dll");
+			return name.Name == "UnityEngine" || name.Name == "Assembly-CSharp" || name.Name == "player" ? LoadFromAssemblyPath(path) : null;
+		}
+	}
+
+	public static string NewPrefs() { return Path.Combine(Path.GetTempPath(), "tank-" + Guid.NewGuid().ToString("N") + ".prefs"); }
+
+	// Runs the script; `paid` makes the billing stand-in answer paid, as only a test may.
+	public static string Play(string script, string prefs = null, bool android = false, bool paid = false)
+	{
+		Fresh context = new Fresh();
+		try
+		{
+			Assembly engine = context.LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "UnityEngine.dll"));
+			if (paid) engine.GetType("UnityEngine.AndroidJavaClass").GetField("chargeAnswer").SetValue(null, "1");
+			Assembly player = context.LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "player.dll"));
+			StringWriter output = new StringWriter();
+			string[] args = android ? new[] { "--prefs", prefs ?? NewPrefs(), "--android" } : new[] { "--prefs", prefs ?? NewPrefs() };
+			player.GetType("Program").GetMethod("Run").Invoke(null, new object[] { args, new StringReader(script), output });
+			return output.ToString();
+		}
+		finally { context.Unload(); }
+	}
+
+	// The last `show` block of the output.
+	public static string LastShow(string output) { return output.Substring(output.LastIndexOf("level ", StringComparison.Ordinal)); }
+}
