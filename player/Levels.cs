@@ -206,7 +206,7 @@ public static partial class Program
 			k.int_选车卡ID = i;
 			k.enum_所选坦克 = (ENUM_所选坦克)(i + 1);
 			k.int_杀伤 = stars[i][0]; k.int_装甲 = stars[i][1]; k.int_速度 = stars[i][2]; k.int_操控 = stars[i][3]; k.int_载弹 = stars[i][4];
-			k.black = Obj("black", k.transform);
+			k.black = Text("black", k.transform, "选中 T_0" + (i + 1)).gameObject;
 			k.game_锁 = Text("game_锁", k.transform, "T_0" + (i + 1) + " 未解锁").gameObject;
 			k.game_坦克模型 = Obj("game_坦克模型", k.transform);
 			Fan_Yei_An_Niu1 page = k.gameObject.AddComponent<Fan_Yei_An_Niu1>();

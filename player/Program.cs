@@ -89,9 +89,7 @@ public static partial class Program
 	{
 		if (go.collider == null || !go.collider.enabled) return false;
 		foreach (MonoBehaviour m in go.GetComponentsInChildren<MonoBehaviour>())
-			if (m.gameObject == go && m.GetType().GetMethods().Length > 0)
-				foreach (MethodInfo mi in m.GetType().GetMethods())
-					if (mi.Name.StartsWith("Jf_")) return true;
+			if (m.gameObject == go && Array.Exists(m.GetType().GetMethods(), mi => mi.Name.StartsWith("Jf_"))) return true;
 		return false;
 	}
 

@@ -20,6 +20,28 @@ public static class Game
 		}
 	}
 
+	// A saved game with the given "key=value" lines.
+	public static string Prefs(params string[] lines)
+	{
+		string path = NewPrefs();
+		File.WriteAllLines(path, lines);
+		return path;
+	}
+
+	// Calls a static method of the game's own code, in a fresh load of it.
+	public static object Call(string type, string method, params object[] args)
+	{
+		Fresh context = new Fresh();
+		try { return context.LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "Assembly-CSharp.dll")).GetType(type).GetMethod(method).Invoke(null, args); }
+		finally { context.Unload(); }
+	}
+
+	// The show blocks of the output, in order.
+	public static string[] Shows(string output)
+	{
+		return ("\n" + output).Split("\nlevel ")[1..];
+	}
+
 	public static string NewPrefs() { return Path.Combine(Path.GetTempPath(), "tank-" + Guid.NewGuid().ToString("N") + ".prefs"); }
 
 	// Runs the script; `paid` makes the billing stand-in answer paid, as only a test may.
@@ -38,7 +60,4 @@ public static class Game
 		}
 		finally { context.Unload(); }
 	}
-
-	// The last `show` block of the output.
-	public static string LastShow(string output) { return output.Substring(output.LastIndexOf("level ", StringComparison.Ordinal)); }
 }
