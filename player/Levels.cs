@@ -10,7 +10,7 @@ public static partial class Program
 	static Vector3 uiOrigin;
 	static int slot;
 
-	static void Build(int level)
+	public static void Build(int level)
 	{
 		slot = 0;
 		new GameObject("JavaInterface").AddComponent<PaymentUnityDemo>();
@@ -263,7 +263,4 @@ public static partial class Program
 		b.transform.GetChild(0).gameObject.AddComponent<Jian_Tou_Yun_Dong>();
 		return b;
 	}
-
-	static void BuildBattle(int level) { }
-	static void ShowBattle() { }
 }
