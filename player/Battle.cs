@@ -94,7 +94,7 @@ public static partial class Program
 			w.float_转向速度 = 30 + 10 * r[3];
 			w.float_装弹时间 = 0.4f + 0.1f * r[3];
 			w.int_弹药数 = 10 + 10 * r[4];
-			w.float_转塔下限 = 90; w.float_转塔上限 = 270;
+			w.float_转塔下限 = 150; w.float_转塔上限 = 210;
 			w.float_炮管仰角下限 = 10; w.float_炮管仰角上限 = 340;
 			w.fei_xu_坦克废墟 = wreck.GetComponent<Fei_Xu>();
 			w.trans_开火火花 = spark; w.trans_爆炸 = explosion; w.pd_炮弹 = shell.GetComponent<Pao_Dan>();

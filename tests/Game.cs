@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
 using System.Runtime.Loader;
 using Xunit;
 
@@ -16,7 +18,7 @@ public static class Game
 		protected override Assembly Load(AssemblyName name)
 		{
 			string path = Path.Combine(AppContext.BaseDirectory, name.Name + ".dll");
-			return name.Name == "UnityEngine" || name.Name == "Assembly-CSharp" || name.Name == "player" ? LoadFromAssemblyPath(path) : null;
+			return name.Name == "UnityEngine" || name.Name == "Assembly-CSharp" || name.Name == "player" || name.Name == "tests" ? LoadFromAssemblyPath(path) : null;
 		}
 	}
 
@@ -34,6 +36,22 @@ public static class Game
 		Fresh context = new Fresh();
 		try { return context.LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "Assembly-CSharp.dll")).GetType(type).GetMethod(method).Invoke(null, args); }
 		finally { context.Unload(); }
+	}
+
+	// Runs the calling test again in a fresh load of the engine, the game, the player and the tests; true when
+	// this call was the outer one. A test of the game's rules reaches into the objects directly from there.
+	public static bool Isolate(object test, [CallerMemberName] string method = null)
+	{
+		if (AssemblyLoadContext.GetLoadContext(typeof(Game).Assembly) != AssemblyLoadContext.Default) return false;
+		Fresh context = new Fresh();
+		try
+		{
+			Type type = context.LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "tests.dll")).GetType(test.GetType().FullName);
+			type.GetMethod(method).Invoke(Activator.CreateInstance(type), null);
+		}
+		catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+		finally { context.Unload(); }
+		return true;
 	}
 
 	// The show blocks of the output, in order.
