@@ -107,7 +107,7 @@ public static partial class Program
 	{
 		GameObject e = Body("敌方坦克", at, new Vector3(3, 2, 5));
 		DF_Tan_Ke d = e.AddComponent<DF_Tan_Ke>();
-		d.int_HP = 100; d.int_攻击力 = 20;
+		d.int_HP = 100; d.int_攻击力 = 30;
 		d.float_装弹速度 = 0.3f; d.float_装弹总量 = 1;
 		d.pd_炮弹 = shell.GetComponent<Pao_Dan>(); d.trans_开火火花 = spark; d.trans_坦克废墟 = wreck;
 		Turret(e.transform, 0.5f, 0, out d.trans_炮塔, out d.trans_炮管, out d.trans_炮口);
@@ -307,11 +307,11 @@ public static partial class Program
 		showTank t = p.AddComponent<showTank>();
 		t.Tanks = new GameObject[4];
 		for (int i = 0; i < 4; i++) t.Tanks[i] = Text("Tanks" + (i + 1), p.transform, "推荐 T_0" + (i + 2)).gameObject;
-		t.trans_杀伤星_sz = Row("杀伤星", p.transform, 5);
-		t.trans_装甲星_sz = Row("装甲星", p.transform, 5);
-		t.trans_速度星_sz = Row("速度星", p.transform, 5);
-		t.trans_操控星_sz = Row("操控星", p.transform, 5);
-		t.trans_载弹星_sz = Row("载弹星", p.transform, 5);
+		t.trans_杀伤星_sz = Array.ConvertAll(StarRow("杀伤星", p.transform), star => star.gameObject);
+		t.trans_装甲星_sz = Array.ConvertAll(StarRow("装甲星", p.transform), star => star.gameObject);
+		t.trans_速度星_sz = Array.ConvertAll(StarRow("速度星", p.transform), star => star.gameObject);
+		t.trans_操控星_sz = Array.ConvertAll(StarRow("操控星", p.transform), star => star.gameObject);
+		t.trans_载弹星_sz = Array.ConvertAll(StarRow("载弹星", p.transform), star => star.gameObject);
 		Button<tuijianTank>("购买推荐坦克", p.transform);
 		State("跳过", p.transform, skip);
 		return p;

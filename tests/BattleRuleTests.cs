@@ -14,6 +14,7 @@ public class BattleRuleTests
 		PlayerPrefs.path = Game.Prefs(prefs);
 		Quan_Ju.enum_所选坦克 = ENUM_所选坦克.T_01;
 		Engine.buildLevel = Program.Build;
+		Engine.levelNames = new[] { "加载", "关卡1", "关卡2", "关卡3", "关卡4", "关卡5", "主界面" };
 		Engine.LoadLevelNow(level);
 		Engine.Frame();
 	}
@@ -146,5 +147,87 @@ public class BattleRuleTests
 		Assert.Equal(0, Quan_Ju.support);
 		Assert.True(Field.int_敌人残量 < 10);
 		Assert.Equal(10 - Field.int_敌人残量, Tank.int_摧毁坦克);
+	}
+
+	static void Key(string key)
+	{
+		Input.pressed.Add(key);
+		Engine.Frame();
+		Input.pressed.Clear();
+	}
+
+	[Fact]
+	public void StarsFollowTheHitRateAndThreeOpenTheNextMap()
+	{
+		if (Game.Isolate(this)) return;
+		Load(2);
+		Field.int_敌人残量 = 0;
+		foreach (int[] c in new[] { new[] { 70, 0, 2 }, new[] { 50, 2, 2 }, new[] { 10, 0, 1 }, new[] { 71, 1, 3 } })
+		{
+			Tank.int_命中子弹 = c[0]; Tank.int_射出子弹 = 100;
+			Quan_Ju.levelStar[1] = c[1];
+			Zhan_Chang_Guan_Li.enum_战场进程 = ENUM_战场进程.进入游戏中;
+			Engine.Frame();
+			Assert.Equal(c[2], Quan_Ju.levelStar[1]);
+			Assert.Equal(c[2] == 3, Quan_Ju.bool_关卡开启_sz[2]);
+		}
+		Assert.Equal(1, PlayerPrefs.GetInt("关卡开启2"));
+	}
+
+	[Fact]
+	public void ConfirmedVictoryGoesOnToTheNextLevelOnlyWithThreeStars()
+	{
+		if (Game.Isolate(this)) return;
+		Load(2);
+		Quan_Ju.levelStar[1] = 3;
+		Zhan_Chang_Guan_Li.enum_战场进程 = ENUM_战场进程.确定胜利;
+		Engine.Frame();
+		Assert.Equal(3, Application.loadedLevel);
+		Engine.Frame();
+		Quan_Ju.levelStar[2] = 2;
+		Zhan_Chang_Guan_Li.enum_战场进程 = ENUM_战场进程.确定胜利;
+		Engine.Frame();
+		Assert.Equal(6, Application.loadedLevel);
+		Assert.Equal(ENUM_主界面进程.战场选择, Quan_Ju.Quan_Ju_Enum);
+	}
+
+	[Fact]
+	public void EscapePausesResumesAndLeavesTheEndPanels()
+	{
+		if (Game.Isolate(this)) return;
+		Load(1);
+		Key("escape");
+		Engine.Frame();
+		Assert.True(She_Xian_ji.this_主摄像机.game_暂停面板.activeSelf);
+		Assert.Equal(0, Time.timeScale);
+		Key("escape");
+		Engine.Frame();
+		Assert.False(She_Xian_ji.this_主摄像机.game_暂停面板.activeSelf);
+		Assert.Equal(1, Time.timeScale);
+		Zhan_Chang_Guan_Li.enum_战场进程 = ENUM_战场进程.胜利面板;
+		Engine.Frame();
+		Key("escape");
+		Engine.Frame();
+		Assert.Equal(6, Application.loadedLevel);
+		Load(1);
+		Zhan_Chang_Guan_Li.enum_战场进程 = ENUM_战场进程.失败面板;
+		Engine.Frame();
+		Key("escape");
+		Engine.Frame();
+		Assert.Equal(6, Application.loadedLevel);
+		Assert.Equal(ENUM_主界面进程.战车选择, Quan_Ju.Quan_Ju_Enum);
+	}
+
+	[Fact]
+	public void DefeatPanelAddsTheBattlesCoinsAndSaves()
+	{
+		if (Game.Isolate(this)) return;
+		Load(1, "玩家拥有金币=50");
+		Tank.coins = 300;
+		Zhan_Chang_Guan_Li.enum_战场进程 = ENUM_战场进程.失败面板;
+		Engine.Frame();
+		Assert.Equal(350, Quan_Ju.coin_玩家金币);
+		Assert.Equal(350, PlayerPrefs.GetInt("玩家拥有金币"));
+		Assert.True(She_Xian_ji.this_主摄像机.game_失败面板.activeSelf);
 	}
 }
