@@ -21,6 +21,6 @@ public class Buy : MonoBehaviour
 	{
 		
 		ZJM_Guan_Li_Qi.this_主界面管理器.audio_按钮声音.Play();
-		Quan_Ju.Buy(0);
+		Quan_Ju.Buy(index);
 	}
 }
