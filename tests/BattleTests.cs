@@ -9,7 +9,6 @@ public class BattleTests
 	public const string Enter = "wait 2.2\nclick 开始\nwait 0.4\nclick game_进入战场按钮\nwait 0.4\nclick enter\nwait 0.5\n";
 
 	static string Line(string show, string prefix) { return show.Split('\n').FirstOrDefault(l => l.StartsWith(prefix)); }
-	static string Clickable(string show) { return Line(show, "clickable:"); }
 	static float[] Tank(string show)
 	{
 		string l = Line(show, "tank ");
@@ -73,7 +72,7 @@ public class BattleTests
 		Assert.Contains("text text_弹药数: 19", s[0]);
 		Assert.Contains("text text_弹药数: 11", s[1]);
 		Assert.Matches("歼敌：[1-9]/10", s[1]);
-		Assert.Contains("补充弹药, 无限火力, 取消", Clickable(s[2]));
+		Assert.Contains("补充弹药, 无限火力, 取消", Game.Clickable(s[2]));
 	}
 
 	[Fact]
@@ -92,7 +91,7 @@ public class BattleTests
 		for (int i = 0; i < 18; i++) script += "click game_炮弹按钮\nwait 1.5\n";
 		string show = Game.Shows(Game.Play(script + "show\n", Game.Prefs("非第一次=1", "关卡开启4=1")))[0];
 		Assert.Contains("text text_歼敌数: 歼敌：1/1", show);
-		Assert.Contains("继续, 再挑战, 主菜单", Clickable(show));
+		Assert.Contains("继续, 再挑战, 主菜单", Game.Clickable(show));
 		Assert.Null(Line(show, "enemy "));
 	}
 
@@ -103,7 +102,7 @@ public class BattleTests
 		string[] s = Game.Shows(Game.Play(Enter + "wait 1\nclick game_导弹按钮\nwait 4\nshow\nclick game_导弹按钮\nwait 0.5\nshow\n", prefs));
 		Assert.Contains("text text_支援数: 0", s[0]);
 		Assert.Contains("支援=0", File.ReadAllText(prefs));
-		Assert.Contains("购买支援, 取消", Clickable(s[1]));
+		Assert.Contains("购买支援, 取消", Game.Clickable(s[1]));
 	}
 
 	[Fact]
@@ -113,6 +112,6 @@ public class BattleTests
 		Assert.True(Health(s[0]) < 1);
 		Assert.Equal(1, Health(s[1]));
 		Assert.Contains("text text_修复数: 0", s[1]);
-		Assert.Contains("购买修理, 关闭", Clickable(s[2]));
+		Assert.Contains("购买修理, 关闭", Game.Clickable(s[2]));
 	}
 }

@@ -60,6 +60,9 @@ public static class Game
 		return ("\n" + output).Split("\nlevel ")[1..];
 	}
 
+	// The clickable line of a show block.
+	public static string Clickable(string show) { return Array.Find(show.Split('\n'), l => l.StartsWith("clickable:")); }
+
 	public static string NewPrefs() { return Path.Combine(Path.GetTempPath(), "tank-" + Guid.NewGuid().ToString("N") + ".prefs"); }
 
 	// Runs the script; `paid` makes the billing stand-in answer paid, as only a test may.

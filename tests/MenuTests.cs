@@ -7,7 +7,6 @@ public class MenuTests
 	const string Menu = "wait 2.2\n";
 
 	static int Count(string show, string prefix) { return show.Split('\n').Count(l => l.StartsWith(prefix)); }
-	static string Clickable(string show) { return show.Split('\n').First(l => l.StartsWith("clickable:")); }
 
 	[Fact]
 	public void MenuButtonsOpenTheirScreensAndBackAndEscapeGoBack()
@@ -15,14 +14,14 @@ public class MenuTests
 		string[] s = Game.Shows(Game.Play(Menu + "show\nclick 设置\nwait 0.4\nshow\nkey escape\nwait 0.1\nshow\n"
 			+ "click 关于\nwait 0.4\nclick 返回\nwait 0.4\nshow\nclick 开始\nwait 0.4\nshow\nclick game_进入战场按钮\nwait 0.4\nshow\n"
 			+ "key escape\nwait 0.1\nshow\nkey escape\nwait 0.1\nshow\n"));
-		Assert.Equal("clickable: 开始, 设置, 帮助, 关于, 军工厂, button_lift, 退出", Clickable(s[0]));
-		Assert.Contains("声音勾选", Clickable(s[1]));
-		Assert.Contains("开始", Clickable(s[2]));
-		Assert.Contains("开始", Clickable(s[3]));
-		Assert.Contains("T_01", Clickable(s[4]));
-		Assert.Contains("enter", Clickable(s[5]));
-		Assert.Contains("T_01", Clickable(s[6]));
-		Assert.Contains("开始", Clickable(s[7]));
+		Assert.Equal("clickable: 开始, 设置, 帮助, 关于, 军工厂, button_lift, 退出", Game.Clickable(s[0]));
+		Assert.Contains("声音勾选", Game.Clickable(s[1]));
+		Assert.Contains("开始", Game.Clickable(s[2]));
+		Assert.Contains("开始", Game.Clickable(s[3]));
+		Assert.Contains("T_01", Game.Clickable(s[4]));
+		Assert.Contains("enter", Game.Clickable(s[5]));
+		Assert.Contains("T_01", Game.Clickable(s[6]));
+		Assert.Contains("开始", Game.Clickable(s[7]));
 	}
 
 	[Fact]
@@ -52,15 +51,15 @@ public class MenuTests
 	{
 		string[] s = Game.Shows(Game.Play(Menu + "click 开始\nwait 0.4\nshow\nclick T_03\nwait 0.2\nshow\n"));
 		Assert.Contains("text black: 选中 T_01", s[0]);
-		Assert.Contains("game_进入战场按钮", Clickable(s[0]));
+		Assert.Contains("game_进入战场按钮", Game.Clickable(s[0]));
 		Assert.Equal(5, Count(s[1], "text 装甲星"));
 		Assert.Equal(1, Count(s[1], "text 杀伤星"));
 		Assert.Contains("text test_坦克价格金币: 10000", s[1]);
 		Assert.Contains("text test_坦克价格现金: 4", s[1]);
 		Assert.Contains("text black: 选中 T_03", s[1]);
 		Assert.DoesNotContain("text black: 选中 T_01", s[1]);
-		Assert.Contains("game_购买战车按钮, game_现金买", Clickable(s[1]));
-		Assert.DoesNotContain("game_进入战场按钮", Clickable(s[1]));
+		Assert.Contains("game_购买战车按钮, game_现金买", Game.Clickable(s[1]));
+		Assert.DoesNotContain("game_进入战场按钮", Game.Clickable(s[1]));
 	}
 
 	[Fact]
@@ -71,7 +70,7 @@ public class MenuTests
 			+ "click T_03\nwait 0.2\nclick game_购买战车按钮\nwait 0.4\nshow\nclick T_04\nwait 0.2\nshow\nwait 2\nclick T_04\nwait 0.2\nshow\n", prefs));
 		Assert.DoesNotContain("T_02 未解锁", s[0]);
 		Assert.Contains("text test_玩家金币: 1000", s[0]);
-		Assert.Contains("game_进入战场按钮", Clickable(s[0]));
+		Assert.Contains("game_进入战场按钮", Game.Clickable(s[0]));
 		Assert.Contains("选车卡开启1=1", File.ReadAllText(prefs));
 		Assert.Contains("玩家拥有金币=1000", File.ReadAllText(prefs));
 		Assert.Contains("text coinWare: 金币不足", s[1]);
@@ -88,7 +87,7 @@ public class MenuTests
 		Assert.Contains("PaymentJoy.doCharge 11: unpaid", output);
 		string show = Game.Shows(output)[0];
 		Assert.Contains("T_05 未解锁", show);
-		Assert.Contains("buyall", Clickable(show));
+		Assert.Contains("buyall", Game.Clickable(show));
 	}
 
 	[Fact]
@@ -96,7 +95,7 @@ public class MenuTests
 	{
 		string prefs = Game.Prefs("选车卡开启1=1", "选车卡开启2=1", "选车卡开启3=1", "选车卡开启4=1");
 		string show = Game.Shows(Game.Play(Menu + "click 开始\nwait 0.4\nshow\n", prefs))[0];
-		Assert.DoesNotContain("buyall", Clickable(show));
+		Assert.DoesNotContain("buyall", Game.Clickable(show));
 		Assert.DoesNotContain("未解锁", show);
 	}
 
@@ -108,16 +107,16 @@ public class MenuTests
 			+ "click next\nwait 0.1\nclick next\nwait 0.1\nshow\nclick game_加锁\nwait 0.4\nclick next\nwait 0.1\nclick next\nwait 0.1\nshow\n", prefs));
 		Assert.Contains("text map_text2: 战场2", s[0]);
 		Assert.Equal(2, Count(s[0], "text game_star"));
-		Assert.Contains("enter", Clickable(s[0]));
-		Assert.DoesNotContain("game_加锁", Clickable(s[0]));
+		Assert.Contains("enter", Game.Clickable(s[0]));
+		Assert.DoesNotContain("game_加锁", Game.Clickable(s[0]));
 		Assert.Equal(3, Count(s[1], "text game_star"));
-		Assert.DoesNotContain("pre", Clickable(s[1]));
+		Assert.DoesNotContain("pre", Game.Clickable(s[1]));
 		Assert.Contains("text map_text3: 战场3", s[2]);
-		Assert.Contains("game_加锁", Clickable(s[2]));
-		Assert.DoesNotContain("enter", Clickable(s[2]));
+		Assert.Contains("game_加锁", Game.Clickable(s[2]));
+		Assert.DoesNotContain("enter", Game.Clickable(s[2]));
 		Assert.Contains("PaymentJoy.doCharge 6: unpaid", s[2]);
 		Assert.Contains("text map_text5: 战场5", s[3]);
-		Assert.DoesNotContain("next", Clickable(s[3]));
+		Assert.DoesNotContain("next", Game.Clickable(s[3]));
 	}
 
 	[Fact]
@@ -125,7 +124,7 @@ public class MenuTests
 	{
 		string prefs = Game.NewPrefs();
 		string[] s = Game.Shows(Game.Play(Menu + "click 开始\nwait 0.4\nclick game_进入战场按钮\nwait 0.4\nclick enter\nwait 0.4\nshow\nclick 继续\nwait 0.4\nshow\n", prefs));
-		Assert.Equal("clickable: 继续", Clickable(s[0]));
+		Assert.Equal("clickable: 继续", Game.Clickable(s[0]));
 		Assert.Contains("支援=2", File.ReadAllText(prefs));
 		Assert.Contains("修理=2", File.ReadAllText(prefs));
 		Assert.StartsWith("1", s[1]);
@@ -151,14 +150,14 @@ public class MenuTests
 		string[] s = Game.Shows(Game.Play(Menu + "click button_lift\nwait 0.4\nclick 设置\nwait 0.4\nshow\nclick 领取礼包\nclick 关闭礼包\nwait 0.4\nshow\n"
 			+ "click 开始\nwait 0.4\nclick gif\nwait 0.4\nclick T_02\nwait 0.4\nshow\nclick 关闭礼包\nwait 0.4\nclick game_进入战场按钮\nwait 0.4\n"
 			+ "click lift\nwait 0.4\nclick 超值礼包\nclick 关闭礼包\nwait 0.4\nshow\n"));
-		Assert.Contains("领取礼包, 关闭礼包", Clickable(s[0]));
-		Assert.DoesNotContain("声音勾选", Clickable(s[0]));
+		Assert.Contains("领取礼包, 关闭礼包", Game.Clickable(s[0]));
+		Assert.DoesNotContain("声音勾选", Game.Clickable(s[0]));
 		Assert.Contains("PaymentJoy.doCharge 1: unpaid", s[0]);
-		Assert.DoesNotContain("领取礼包", Clickable(s[1]));
-		Assert.Contains("领取礼包", Clickable(s[2]));
+		Assert.DoesNotContain("领取礼包", Game.Clickable(s[1]));
+		Assert.Contains("领取礼包", Game.Clickable(s[2]));
 		Assert.Contains("text black: 选中 T_01", s[2]);
-		Assert.Contains("enter", Clickable(s[3]));
-		Assert.DoesNotContain("领取礼包", Clickable(s[3]));
+		Assert.Contains("enter", Game.Clickable(s[3]));
+		Assert.DoesNotContain("领取礼包", Game.Clickable(s[3]));
 	}
 
 	[Fact]
@@ -185,7 +184,7 @@ public class MenuTests
 	[Fact]
 	public void TouchesWorkTheMenuOnAndroid()
 	{
-		Assert.Contains("声音勾选", Clickable(Game.Shows(Game.Play(Menu + "click 设置\nwait 0.4\nshow\n", null, true))[0]));
+		Assert.Contains("声音勾选", Game.Clickable(Game.Shows(Game.Play(Menu + "click 设置\nwait 0.4\nshow\n", null, true))[0]));
 	}
 
 	[Theory]
