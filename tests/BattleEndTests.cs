@@ -50,11 +50,11 @@ public class BattleEndTests
 		Assert.Contains("text text_获得命中率: 100%", s[0]);
 		Assert.Contains("text 星级指示3: ★", s[0]);
 		Assert.Contains("text Tanks1: 推荐 T_02", s[1]);
-		Assert.Equal(3, s[1].Split('\n').Count(l => l.StartsWith("text 杀伤星")));
+		Assert.Equal(3, Game.Count(s[1], "text 杀伤星"));
 		Assert.Contains("PaymentJoy.doCharge 7: unpaid", s[1]);
 		Assert.StartsWith("6", s[2]);
 		Assert.Contains("text map_text5: 战场5", s[2]);
-		Assert.Equal(3, s[2].Split('\n').Count(l => l.StartsWith("text game_star")));
+		Assert.Equal(3, Game.Count(s[2], "text game_star"));
 		Assert.Contains("玩家拥有金币=100", File.ReadAllText(prefs));
 		Assert.Contains("level5=3", File.ReadAllText(prefs));
 	}

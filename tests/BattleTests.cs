@@ -8,14 +8,13 @@ public class BattleTests
 	// From the menu into the first open map's battle (the tutorial already seen).
 	public const string Enter = "wait 2.2\nclick 开始\nwait 0.4\nclick game_进入战场按钮\nwait 0.4\nclick enter\nwait 0.5\n";
 
-	static string Line(string show, string prefix) { return show.Split('\n').FirstOrDefault(l => l.StartsWith(prefix)); }
 	static float[] Tank(string show)
 	{
-		string l = Line(show, "tank ");
+		string l = Game.Line(show, "tank ");
 		string[] n = l.Substring(l.IndexOf('(') + 1).Replace(")", "").Replace(",", "").Split(' ');
 		return new[] { float.Parse(n[0], CultureInfo.InvariantCulture), float.Parse(n[1], CultureInfo.InvariantCulture), float.Parse(n[2], CultureInfo.InvariantCulture), float.Parse(n[4], CultureInfo.InvariantCulture) };
 	}
-	static float Health(string show) { return float.Parse(Line(show, "health ").Substring(7), CultureInfo.InvariantCulture); }
+	static float Health(string show) { return float.Parse(Game.Line(show, "health ").Substring(7), CultureInfo.InvariantCulture); }
 
 	[Fact]
 	public void BattleStartsWithTheChosenTankTaskCountsAndTimer()
@@ -31,7 +30,7 @@ public class BattleTests
 		Assert.Contains("text text_歼敌数: 歼敌：0/10", s[1]);
 		Assert.DoesNotContain("任务提示", s[1]);
 		Assert.Contains("text timeshow: 289s", s[1]);
-		Assert.Equal(3, s[0].Split('\n').Count(l => l.StartsWith("enemy ")));
+		Assert.Equal(3, Game.Count(s[0], "enemy "));
 
 		string boss = Game.Shows(Game.Play(Enter + "show\n", Game.Prefs("非第一次=1", "关卡开启4=1")))[0];
 		Assert.StartsWith("5", boss);
@@ -92,7 +91,7 @@ public class BattleTests
 		string show = Game.Shows(Game.Play(script + "show\n", Game.Prefs("非第一次=1", "关卡开启4=1")))[0];
 		Assert.Contains("text text_歼敌数: 歼敌：1/1", show);
 		Assert.Contains("继续, 再挑战, 主菜单", Game.Clickable(show));
-		Assert.Null(Line(show, "enemy "));
+		Assert.Null(Game.Line(show, "enemy "));
 	}
 
 	[Fact]

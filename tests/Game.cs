@@ -60,8 +60,10 @@ public static class Game
 		return ("\n" + output).Split("\nlevel ")[1..];
 	}
 
-	// The clickable line of a show block.
-	public static string Clickable(string show) { return Array.Find(show.Split('\n'), l => l.StartsWith("clickable:")); }
+	// The first line of a show block that starts with the prefix, and how many do.
+	public static string Line(string show, string prefix) { return Array.Find(show.Split('\n'), l => l.StartsWith(prefix)); }
+	public static int Count(string show, string prefix) { return Array.FindAll(show.Split('\n'), l => l.StartsWith(prefix)).Length; }
+	public static string Clickable(string show) { return Line(show, "clickable:"); }
 
 	public static string NewPrefs() { return Path.Combine(Path.GetTempPath(), "tank-" + Guid.NewGuid().ToString("N") + ".prefs"); }
 

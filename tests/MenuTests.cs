@@ -6,7 +6,6 @@ public class MenuTests
 {
 	const string Menu = "wait 2.2\n";
 
-	static int Count(string show, string prefix) { return show.Split('\n').Count(l => l.StartsWith(prefix)); }
 
 	[Fact]
 	public void MenuButtonsOpenTheirScreensAndBackAndEscapeGoBack()
@@ -52,8 +51,8 @@ public class MenuTests
 		string[] s = Game.Shows(Game.Play(Menu + "click 开始\nwait 0.4\nshow\nclick T_03\nwait 0.2\nshow\n"));
 		Assert.Contains("text black: 选中 T_01", s[0]);
 		Assert.Contains("game_进入战场按钮", Game.Clickable(s[0]));
-		Assert.Equal(5, Count(s[1], "text 装甲星"));
-		Assert.Equal(1, Count(s[1], "text 杀伤星"));
+		Assert.Equal(5, Game.Count(s[1], "text 装甲星"));
+		Assert.Equal(1, Game.Count(s[1], "text 杀伤星"));
 		Assert.Contains("text test_坦克价格金币: 10000", s[1]);
 		Assert.Contains("text test_坦克价格现金: 4", s[1]);
 		Assert.Contains("text black: 选中 T_03", s[1]);
@@ -106,10 +105,10 @@ public class MenuTests
 		string[] s = Game.Shows(Game.Play(Menu + "click 开始\nwait 0.4\nclick game_进入战场按钮\nwait 0.4\nshow\nclick pre\nwait 0.1\nshow\n"
 			+ "click next\nwait 0.1\nclick next\nwait 0.1\nshow\nclick game_加锁\nwait 0.4\nclick next\nwait 0.1\nclick next\nwait 0.1\nshow\n", prefs));
 		Assert.Contains("text map_text2: 战场2", s[0]);
-		Assert.Equal(2, Count(s[0], "text game_star"));
+		Assert.Equal(2, Game.Count(s[0], "text game_star"));
 		Assert.Contains("enter", Game.Clickable(s[0]));
 		Assert.DoesNotContain("game_加锁", Game.Clickable(s[0]));
-		Assert.Equal(3, Count(s[1], "text game_star"));
+		Assert.Equal(3, Game.Count(s[1], "text game_star"));
 		Assert.DoesNotContain("pre", Game.Clickable(s[1]));
 		Assert.Contains("text map_text3: 战场3", s[2]);
 		Assert.Contains("game_加锁", Game.Clickable(s[2]));
@@ -178,7 +177,7 @@ public class MenuTests
 		string[] s = Game.Shows(Game.Play(Menu + "click 开始\nwait 0.4\nshow\nclick game_进入战场按钮\nwait 0.4\nclick pre\nwait 0.1\nshow\n", prefs));
 		Assert.Contains("text test_玩家金币: 0", s[0]);
 		Assert.DoesNotContain("T_02 未解锁", s[0]);
-		Assert.Equal(3, Count(s[1], "text game_star"));
+		Assert.Equal(3, Game.Count(s[1], "text game_star"));
 	}
 
 	[Fact]
