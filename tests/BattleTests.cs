@@ -54,6 +54,11 @@ public class BattleTests
 		string[] s = Game.Shows(Game.Play(Enter + "show\ntouch 120 180 1\nshow\ntouch 185 120 1\nshow\n", Game.Prefs("非第一次=1"), true));
 		Assert.InRange(Tank(s[1])[2] - Tank(s[0])[2], 7, 9);
 		Assert.InRange(Tank(s[2])[3], 50, 70);
+		// The disc is drawn 192 px wide from the corner: its centre (96,96) holds still, straight above it drives ahead.
+		s = Game.Shows(Game.Play(Enter + "show\ntouch 96 96 1\nshow\ntouch 96 150 1\nshow\n", Game.Prefs("非第一次=1"), true));
+		Assert.Equal(Game.Line(s[0], "tank "), Game.Line(s[1], "tank "));
+		Assert.InRange(Tank(s[2])[2] - Tank(s[1])[2], 7, 9);
+		Assert.Equal(0, Tank(s[2])[3]);
 		s = Game.Shows(Game.Play("wait 2.2\nclick 设置\nwait 0.4\nclick 重力勾选\nclick 返回\nwait 0.4\n" + Enter.Substring(9) + "show\ntilt 0.5 1 0\nwait 1\nshow\n", Game.Prefs("非第一次=1"), true));
 		Assert.InRange(Tank(s[1])[2] - Tank(s[0])[2], 7, 9);
 		Assert.InRange(Tank(s[1])[3], 25, 35);

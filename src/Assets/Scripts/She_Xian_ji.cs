@@ -104,7 +104,7 @@ public class She_Xian_ji : MonoBehaviour {
 		game_炮塔控制盘.guiTexture.pixelInset = new Rect(0 , 0 ,f_屏幕高 * 0.8F , f_屏幕高 * 0.8F);
 		
 		//炮塔控制盘中心
-		v3_炮塔盘心屏幕坐标 = new Vector3(f_屏幕高/2, f_屏幕高/2);
+		v3_炮塔盘心屏幕坐标 = new Vector3(f_屏幕高 * 0.4F, f_屏幕高 * 0.4F);
 
 	}
 	void Start () {
