@@ -15,6 +15,10 @@ public class Yin_Xiao_Kong_Zhi : MonoBehaviour
 			{
 				InvokeRepeating("Sz_设置声音",0,0.1f);
 			}
+			else
+			{
+				Sz_设置声音();
+			}
 		}
 	}
 

@@ -330,7 +330,7 @@ public class WF_Tan_Ke : MonoBehaviour {
         this.int_弹药数 += 5;
     }
     public void getCoins(int getcoin) {
-        coins += 100;
+        coins += getcoin;
     }
     /// <summary>
     /// 统计已摧毁坦克数目

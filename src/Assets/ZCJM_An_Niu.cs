@@ -22,6 +22,7 @@ public class ZCJM_An_Niu : MonoBehaviour {
             Debug.Log("istrue         ");
             if (scaleTime < 0.3f) {
                 scaleTime += Time.deltaTime;
+                this.transform.localScale -= this.transform.localScale * 0.25f * Time.deltaTime;
             } else {
                 scaleTime = 0;
                 isClick = false;
@@ -29,7 +30,6 @@ public class ZCJM_An_Niu : MonoBehaviour {
                 Zhan_Chang_Guan_Li.enum_战场进程 = enum_战场进程;
                 Quan_Ju.Quan_Ju_Enum = enum_zjm;
             }
-            this.transform.localScale -= this.transform.localScale * 0.25f * Time.deltaTime;
         } else {
            
         }

@@ -23,6 +23,7 @@ public class JSAN : MonoBehaviour
 			if(scaleTime < 0.3f)
 			{
 				scaleTime = scaleTime +Time.deltaTime;
+				this.transform.localScale = this.transform.localScale - 0.25f*Time.deltaTime*this.transform.localScale;
 			}
 			else 
 			{
@@ -31,7 +32,6 @@ public class JSAN : MonoBehaviour
 				this.transform.localScale = vec;
 				ZJM_Guan_Li_Qi.enum_主界面进程 = enum_切换进程;
 			}
-			this.transform.localScale = this.transform.localScale - 0.25f*Time.deltaTime*this.transform.localScale;
 		}
 		else
 		{

@@ -63,19 +63,19 @@ public class SXJ_Mao_Dian : MonoBehaviour {
                                      				Mathf.SmoothDampAngle(
 			                                                       transform.eulerAngles.x
 			                                                       , trans_坦克.eulerAngles.x
-			                                                       , ref float_角ref
+			                                                       , ref v3_角度反馈_ref.x
 			                                                       , 0.1f //平滑时间
 			)// x轴
 			, Mathf.SmoothDampAngle(
 		                        transform.eulerAngles.y
 		                        , trans_坦克.eulerAngles.y
-		                        , ref float_角ref
+		                        , ref v3_角度反馈_ref.y
 		                        , 0.15f //平滑时间
 		  )// y轴
 			, Mathf.SmoothDampAngle(
 		                        transform.eulerAngles.z
 		                        , trans_坦克.eulerAngles.z
-		                         , ref float_角ref
+		                         , ref v3_角度反馈_ref.z
 		                        , 0.05f //平滑时间
 		  )
 	);

@@ -21,6 +21,7 @@ public class ZJM_An_Niu : MonoBehaviour {
 		{
 			if(scaleTime < 0.3f){
 				scaleTime += Time.deltaTime;
+				transform.localScale -= 0.25f*Time.deltaTime*transform.localScale;
 			}
 			else
 			{
@@ -29,7 +30,6 @@ public class ZJM_An_Niu : MonoBehaviour {
 				transform.localScale = vec;
 				ZJM_Guan_Li_Qi.enum_主界面进程 =	enum_切换进程;
 			}
-			transform.localScale -= 0.25f*Time.deltaTime*transform.localScale;
 		}else{
 
 		}

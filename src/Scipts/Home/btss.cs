@@ -3,8 +3,11 @@ using System.Collections;
 
 public class btsss : MonoBehaviour {
 
+	Vector3 vec;
+
 	// Use this for initialization
 	void Start () {
+		vec = transform.localScale;
 	}
 
 	// Update is called once per frame
@@ -22,7 +25,6 @@ public class btsss : MonoBehaviour {
 	}
 
 	IEnumerator btscale () {
-		Vector3 vec = transform.localScale;
 		float s = 1;
 		float end = 0.9f;
 		float t = 0.4f;

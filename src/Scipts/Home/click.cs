@@ -17,6 +17,7 @@ public class click : MonoBehaviour {
 			if(scaleTime < 0.3f)
 			{
 				scaleTime += Time.deltaTime;
+				transform.localScale -= 0.25f*Time.deltaTime*transform.localScale;
 			}
 			else
 			{
@@ -26,7 +27,6 @@ public class click : MonoBehaviour {
 				ZJM_Guan_Li_Qi.enum_主界面进程 = enum_切换进程;
 				ZJM_Guan_Li_Qi.canClick =  true;
 			}
-			transform.localScale -= 0.25f*Time.deltaTime*transform.localScale;
 		}
 	}
 	
