@@ -3,8 +3,6 @@ using UnityEngine;
 public class SXJ_Mao_Dian : MonoBehaviour {
 	public WF_Tan_Ke[] wftk_我方坦克_sz;
 	public int int_实例id;
-	/// 角度平滑的速度引用
-	private float float_角ref;
 	/// 我方坦克
 	private Transform trans_坦克;
 	/// 位置平滑的速度引用
