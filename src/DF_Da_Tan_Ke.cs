@@ -136,9 +136,9 @@ public class DF_Da_Tan_Ke : MonoBehaviour
 				if(float_装弹值[i] > float_装弹总量[i])
 				{
 					int int_伪随机 = i*2+Random.Range(0, 2);
-					Ray Bilibli_视线 = new Ray(trans_炮管_sz[i].position ,trans_炮口_sz[int_伪随机].position-trans_炮管_sz[i].position);
-					RaycastHit Bilibli_碰撞器 ;
-					if(!Physics.Raycast(Bilibli_视线, out Bilibli_碰撞器, Vector3.Distance(trans_炮口_sz[int_伪随机].position, trans_炮管_sz[i].position)))
+					Ray ray_视线 = new Ray(trans_炮管_sz[i].position ,trans_炮口_sz[int_伪随机].position-trans_炮管_sz[i].position);
+					RaycastHit hit_碰撞器 ;
+					if(!Physics.Raycast(ray_视线, out hit_碰撞器, Vector3.Distance(trans_炮口_sz[int_伪随机].position, trans_炮管_sz[i].position)))
 					{
 						Kh_开火(int_伪随机);
 					}
@@ -178,9 +178,9 @@ public class DF_Da_Tan_Ke : MonoBehaviour
 	
 	void Kh_开火(int i)
 	{
-		Ray Bilibli_视线 = new Ray(trans_炮口_sz[i].position ,trans_炮口_sz[i].forward );
-		RaycastHit Bilibli_碰撞器 ;
-		if(Physics.Raycast(Bilibli_视线 ,out Bilibli_碰撞器)&&Bilibli_碰撞器.collider.name=="我方坦克")
+		Ray ray_视线 = new Ray(trans_炮口_sz[i].position ,trans_炮口_sz[i].forward );
+		RaycastHit hit_碰撞器 ;
+		if(Physics.Raycast(ray_视线 ,out hit_碰撞器)&&hit_碰撞器.collider.name=="我方坦克")
 		{
 			float_装弹值[i/2]--;
 			Instantiate(trans_开火火花,trans_炮口_sz[i].position ,trans_炮口_sz[i].rotation );

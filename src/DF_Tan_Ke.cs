@@ -189,10 +189,10 @@ public class DF_Tan_Ke : MonoBehaviour
 			
 			if(float_装弹值 > float_装弹总量)
 			{
-				Ray Bilibli_视线 = new Ray(transform.position ,trans_炮口.position-transform.position);
+				Ray ray_视线 = new Ray(transform.position ,trans_炮口.position-transform.position);
 
-				RaycastHit Bilibli_视线检测 ;
-				if(!Physics.Raycast(Bilibli_视线, out Bilibli_视线检测, Vector3.Distance(trans_炮口.position, transform.position)))
+				RaycastHit hit_视线检测 ;
+				if(!Physics.Raycast(ray_视线, out hit_视线检测, Vector3.Distance(trans_炮口.position, transform.position)))
 				{
 					Kh_开火();
 				}
@@ -243,9 +243,9 @@ public class DF_Tan_Ke : MonoBehaviour
 	}
 	void Kh_开火()
 	{
-		Ray Bilibli_视线 = new Ray(trans_炮口.position ,trans_炮口.forward );
-		RaycastHit Bilibli_视线检测 ;
-		if(Physics.Raycast(Bilibli_视线 ,out Bilibli_视线检测)&&Bilibli_视线检测.collider.name=="我方坦克")
+		Ray ray_视线 = new Ray(trans_炮口.position ,trans_炮口.forward );
+		RaycastHit hit_视线检测 ;
+		if(Physics.Raycast(ray_视线 ,out hit_视线检测)&&hit_视线检测.collider.name=="我方坦克")
 		{
 			float_装弹值--;
 			Instantiate(trans_开火火花,trans_炮口.position ,trans_炮口.rotation );
@@ -262,10 +262,10 @@ public class DF_Tan_Ke : MonoBehaviour
 	}
 	void xqz_向前走()
 	{
-		RaycastHit Bilibli_碰撞器 ;
-		if(Physics.Raycast(transform.position ,transform.forward , out Bilibli_碰撞器,4f+Time.deltaTime*float_移动速度 *(1-Mathf.Clamp(Mathf.DeltaAngle(transform.eulerAngles.x, 0), 0, float_最大爬坡仰角)/float_最大爬坡仰角)))
+		RaycastHit hit_碰撞器 ;
+		if(Physics.Raycast(transform.position ,transform.forward , out hit_碰撞器,4f+Time.deltaTime*float_移动速度 *(1-Mathf.Clamp(Mathf.DeltaAngle(transform.eulerAngles.x, 0), 0, float_最大爬坡仰角)/float_最大爬坡仰角)))
 		{
-			if(Bilibli_碰撞器.collider.tag=="CanMove")
+			if(hit_碰撞器.collider.tag=="CanMove")
 			{
 				transform.Translate(Vector3.forward * Time.deltaTime *float_移动速度 *(1-Mathf.Clamp(Mathf.DeltaAngle(transform.eulerAngles.x, 0), 0, float_最大爬坡仰角)/float_最大爬坡仰角));
 			}
