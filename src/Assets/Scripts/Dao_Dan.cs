@@ -41,21 +41,21 @@ public class Dao_Dan : MonoBehaviour {
 		Vector3 v3_角度 = transform.eulerAngles;
 		transform.LookAt (v3_目标位置);
 		//    朝向目标位置时的欧拉角度
-		Vector3 v3_唯一角度 = transform.eulerAngles;
+		Vector3 v3_目标角度 = transform.eulerAngles;
 		//    按转角速度匀速转向目标角度
 		transform.eulerAngles = new Vector3(
 												//    x轴
 												Mathf.MoveTowardsAngle(
 																		  v3_角度.x
-																		  ,v3_唯一角度.x
+																		  ,v3_目标角度.x
 																		  ,float_转角速度 * Time.deltaTime
 															)//    y轴
 												, Mathf.MoveTowardsAngle(
 																		 v3_角度.y
-																		 , v3_唯一角度.y
+																		 , v3_目标角度.y
 																		 , float_转角速度 * Time.deltaTime)
 												, Mathf.MoveTowardsAngle((v3_角度.z)
-																		 , v3_唯一角度.z
+																		 , v3_目标角度.z
 																		 , float_转角速度 * Time.deltaTime)
 												);
 		//    沿 forward 方向前进

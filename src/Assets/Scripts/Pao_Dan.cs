@@ -18,14 +18,14 @@ public class Pao_Dan : MonoBehaviour {
 	void Update () {
 		float float_子弹轨迹上一帧与此一帧的距离;
 		RaycastHit hit;
-		Vector3 vl_当前的位置;
+		Vector3 v3_当前的位置;
 		//上一帧位置
 		Vector3 v3_上次位置 = transform.position;
 		//沿 forward 方向前进
 		transform.Translate(Vector3.forward * Time.deltaTime * float_推进力);
 		//当前位置
-		vl_当前的位置 = transform.position;
-		Vector3 v3_方向 = vl_当前的位置 - v3_上次位置;
+		v3_当前的位置 = transform.position;
+		Vector3 v3_方向 = v3_当前的位置 - v3_上次位置;
 		//         2点位置之间的距离
 		float_子弹轨迹上一帧与此一帧的距离 = v3_方向.magnitude;
 		//检测本帧移动路径上的碰撞

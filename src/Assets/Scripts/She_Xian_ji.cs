@@ -180,7 +180,7 @@ public class She_Xian_ji : MonoBehaviour {
 				if( tou.phase == TouchPhase.Stationary || tou.phase == TouchPhase.Moved )//静止与移动
 				{
 					//相对控制盘中心的坐标
-					Vector3 var_相对屏幕中央的坐标 = new Vector3(tou.position.x , tou.position.y) - v3_炮塔盘心屏幕坐标;
+					Vector3 v3_相对盘心的坐标 = new Vector3(tou.position.x , tou.position.y) - v3_炮塔盘心屏幕坐标;
 					//触点在控制盘内
 					if( game_炮塔控制盘.guiTexture.pixelInset.Contains( new Vector3(tou.position.x, tou.position.y) ) )
 					{
@@ -188,49 +188,49 @@ public class She_Xian_ji : MonoBehaviour {
 						float f_计算到中央的距离 = Vector3.Distance(new Vector3(tou.position.x ,tou.position.y) , v3_炮塔盘心屏幕坐标) / game_炮塔控制盘.guiTexture.pixelInset.width;
 						if( f_计算到中央的距离 > 0.08f ) { // 太靠近中心不处理
 							//与向上方向的夹角
-							float f_向上的偏离角度 = Vector3.Angle(var_相对屏幕中央的坐标 , Vector3.up);
-							int int_实现;
+							float f_向上的偏离角度 = Vector3.Angle(v3_相对盘心的坐标 , Vector3.up);
+							int int_操作相位;
 							if(f_向上的偏离角度 < 23F ) // 向前
 							{                  
-								int_实现 = 8;
+								int_操作相位 = 8;
 							}                                                        
-							else if( f_向上的偏离角度 < 67F && var_相对屏幕中央的坐标.x > 0  )
+							else if( f_向上的偏离角度 < 67F && v3_相对盘心的坐标.x > 0  )
 							{
 								//右前;
-								int_实现 = 9;
+								int_操作相位 = 9;
 							}  
 							else if( f_向上的偏离角度 < 67F)
 							{
 								//左前;
-								int_实现 = 7;
+								int_操作相位 = 7;
 							}
-							else if( f_向上的偏离角度 < 112F &&var_相对屏幕中央的坐标.x > 0)
+							else if( f_向上的偏离角度 < 112F &&v3_相对盘心的坐标.x > 0)
 							{
 								//右;
-								int_实现 = 6;
+								int_操作相位 = 6;
 							}
 							else if( f_向上的偏离角度 < 112F)
 							{
 								//左;
-								int_实现 = 4;
+								int_操作相位 = 4;
 							}
-							else if( f_向上的偏离角度 < 157F &&var_相对屏幕中央的坐标.x > 0 )
+							else if( f_向上的偏离角度 < 157F &&v3_相对盘心的坐标.x > 0 )
 							{
 								//右后;
-								int_实现 = 3;
+								int_操作相位 = 3;
 							}
 							else if( f_向上的偏离角度 < 157F)
 							{
 								//左后;
-								int_实现 = 1;
+								int_操作相位 = 1;
 							}
 							else
 							{
 								//后退;
-								int_实现 = 2;
+								int_操作相位 = 2;
 							}
 							
-							wftk_我方坦克.Cz_操作坦克(int_实现);
+							wftk_我方坦克.Cz_操作坦克(int_操作相位);
 						}
 					}
 				}

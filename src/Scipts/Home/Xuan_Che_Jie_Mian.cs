@@ -93,10 +93,10 @@ public class Xuan_Che_Jie_Mian : MonoBehaviour {
 		Quan_Ju.enum_所选坦克 = xck_选车卡_sz[int_选车卡ID].enum_所选坦克;
 		ZJM_Guan_Li_Qi.this_主界面管理器.xck_被选车卡 = xck_选车卡_sz[int_选车卡ID];
 		//和平组织星级
-		int int_杀伤计时 = xck_选车卡_sz[int_选车卡ID].int_杀伤;
+		int int_剩余星数 = xck_选车卡_sz[int_选车卡ID].int_杀伤;
 		foreach (Transform tmp in trans_杀伤星_sz)
 		{
-			if (int_杀伤计时 >0)
+			if (int_剩余星数 >0)
 			{
 				tmp.gameObject.active = true;
 			}
@@ -104,12 +104,12 @@ public class Xuan_Che_Jie_Mian : MonoBehaviour {
 			{
 				tmp.gameObject.active = false;
 			}
-			int_杀伤计时 --;
+			int_剩余星数 --;
 		}
-		int_杀伤计时 = xck_选车卡_sz[int_选车卡ID].int_装甲;
+		int_剩余星数 = xck_选车卡_sz[int_选车卡ID].int_装甲;
 		foreach (Transform tmp in trans_装甲星_sz)
 		{
-			if (int_杀伤计时 >0)
+			if (int_剩余星数 >0)
 			{
 				tmp.gameObject.active = true;
 			}
@@ -117,12 +117,12 @@ public class Xuan_Che_Jie_Mian : MonoBehaviour {
 			{
 				tmp.gameObject.active = false;
 			}
-			int_杀伤计时 --;
+			int_剩余星数 --;
 		}
-		int_杀伤计时 = xck_选车卡_sz[int_选车卡ID].int_速度;
+		int_剩余星数 = xck_选车卡_sz[int_选车卡ID].int_速度;
 		foreach (Transform tmp in trans_速度星_sz)
 		{
-			if (int_杀伤计时 >0)
+			if (int_剩余星数 >0)
 			{
 				tmp.gameObject.active = true;
 			}
@@ -130,12 +130,12 @@ public class Xuan_Che_Jie_Mian : MonoBehaviour {
 			{
 				tmp.gameObject.active = false;
 			}
-			int_杀伤计时 --;
+			int_剩余星数 --;
 		}
-		int_杀伤计时 = xck_选车卡_sz[int_选车卡ID].int_操控;
+		int_剩余星数 = xck_选车卡_sz[int_选车卡ID].int_操控;
 		foreach (Transform tmp in trans_操控星_sz)
 		{
-			if (int_杀伤计时 >0)
+			if (int_剩余星数 >0)
 			{
 				tmp.gameObject.active = true;
 			}
@@ -143,12 +143,12 @@ public class Xuan_Che_Jie_Mian : MonoBehaviour {
 			{
 				tmp.gameObject.active = false;
 			}
-			int_杀伤计时 --;
+			int_剩余星数 --;
 		}
-		int_杀伤计时 = xck_选车卡_sz[int_选车卡ID].int_载弹;
+		int_剩余星数 = xck_选车卡_sz[int_选车卡ID].int_载弹;
 		foreach (Transform tmp in trans_载弹星_sz)
 		{
-			if (int_杀伤计时 >0)
+			if (int_剩余星数 >0)
 			{
 				tmp.gameObject.active = true;
 			}
@@ -156,7 +156,7 @@ public class Xuan_Che_Jie_Mian : MonoBehaviour {
 			{
 				tmp.gameObject.active = false;
 			}
-			int_杀伤计时 --;
+			int_剩余星数 --;
 		}
 
 		foreach (Xuan_Che_Ka i in xck_选车卡_sz)
