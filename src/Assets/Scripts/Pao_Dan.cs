@@ -29,7 +29,7 @@ public class Pao_Dan : MonoBehaviour {
 		//         2点位置之间的距离
 		float_子弹轨迹上一帧与此一帧的距离 = v3_方向.magnitude;
 		//检测本帧移动路径上的碰撞
-		if (UnityEngine.Physics.Raycast(v3_上次位置				//起始位置
+		if (Physics.Raycast(v3_上次位置				//起始位置
 		                                , v3_方向				//方向
 		                                , out hit				//碰撞信息
 		                                ,float_子弹轨迹上一帧与此一帧的距离
@@ -45,10 +45,10 @@ public class Pao_Dan : MonoBehaviour {
 					WF_Tan_Ke.this_我方坦克.int_命中子弹 ++;
 				}
 				//命中显示
-				Transform tran_穿甲爆炸当前_ = Instantiate(trans_穿甲爆炸		//穿甲爆炸预设
+				Instantiate(trans_穿甲爆炸		//穿甲爆炸预设
 				                , hit.point//位置
 				                , transform.rotation//转向
-				                ) as Transform;
+				                );
 			}
 			else if(hit.collider.name=="我方坦克")
 			{	

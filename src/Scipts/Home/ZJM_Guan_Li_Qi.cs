@@ -53,11 +53,10 @@ public class ZJM_Guan_Li_Qi : MonoBehaviour {
 
 	//Update函数
 	void Update () {
-		float aspectRatio = (float)Screen.width/(float)Screen.height;
+		float aspectRatio = (float)Screen.width/Screen.height;
 
 		if(aspectRatio <1.6f){
-			int temp = (int)(115.56-31.75f*aspectRatio);
-			UiCamera.fieldOfView = temp;
+			UiCamera.fieldOfView = (int)(115.56-31.75f*aspectRatio);
 		}
 		else
 		{
