@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class QJdebug : MonoBehaviour 
 {
-	public bool[] SetGuan=new bool[5];
+	public bool[] SetGuan=new bool[Quan_Ju.int_关卡数];
 	
 	public bool[] TankOpen;
 

@@ -56,7 +56,7 @@ public class Quan_Ju : MonoBehaviour
 	
 	public static int[] tank5 = {5, 5, 5, 5, 5};
 	
-	public static int[] levelStar = new int[5];
+	public static int[] levelStar = new int[int_关卡数];
 
 	public static int firstsave = 0;
 	//支付SDK设置

@@ -53,7 +53,7 @@ public class WF_Tan_Ke : MonoBehaviour {
         this.name = "我方坦克";
         WF_Tan_Ke.this_我方坦克 = this;
 
-        this.trans_攻击锚点.localPosition = new Vector3(0,0,60);
+        this.trans_攻击锚点.localPosition = v3_攻击锚点初始位置;
         this.trans_参照锚点 = new GameObject("参照锚点").transform;
         this.trans_参照锚点.parent = this.transform;
     }
