@@ -89,7 +89,7 @@ public static partial class Program
 	static GameObject MenuButton(string name, Transform parent, ENUM_主界面进程 next)
 	{
 		GameObject b = Button(name, parent);
-		b.AddComponent<btsss>();
+		b.AddComponent<buttonPress>();
 		b.AddComponent<ZJM_An_Niu>().enum_切换进程 = next;
 		return b;
 	}
@@ -144,7 +144,7 @@ public static partial class Program
 		foreach (ENUM_勾选器 kind in new[] { ENUM_勾选器.声音勾选, ENUM_勾选器.重力勾选 })
 		{
 			Gou_Xuan_Qi tick = Button<Gou_Xuan_Qi>(kind.ToString(), settings.transform);
-			tick.gameObject.AddComponent<btsss>();
+			tick.gameObject.AddComponent<buttonPress>();
 			tick.enum_勾选器 = kind;
 			string what = kind == ENUM_勾选器.声音勾选 ? "声音" : "重力";
 			tick.game_1 = Text("game_1", tick.transform, what + "：关").gameObject;
@@ -255,7 +255,7 @@ public static partial class Program
 	static GameObject Arrow(string name, GameObject panel, int change)
 	{
 		GameObject b = Button(name, panel.transform);
-		b.AddComponent<btsss>();
+		b.AddComponent<buttonPress>();
 		chooseMap c = b.AddComponent<chooseMap>();
 		c.change = change;
 		c.game_目标物体 = panel;

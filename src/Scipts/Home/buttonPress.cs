@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class btsss : MonoBehaviour {
+public class buttonPress : MonoBehaviour {
 
 	Vector3 vec;
 
